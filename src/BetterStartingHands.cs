@@ -27,7 +27,7 @@ namespace BetterStartingHands
         public class BrittleFix
         {
             [HarmonyPrefix]
-            public static bool CardCanBePlayedByTurn2WithHand_BrittleFix(CardInfo card, List<CardInfo> hand)
+            public static bool CardCanBePlayedByTurn2WithHand_BrittleFix(CardInfo card, List<CardInfo> hand, ref bool __result)
             {
                 // Only cost-tier-0 sacrificable cards count as blood fodder, one per point, so a
                 // BloodCost of 2 needs two of them.
@@ -80,7 +80,8 @@ namespace BetterStartingHands
                             break;
                     }
                 }
-                return bloodCare && bonesCare && energyCare && gemsCare;
+                __result = bloodCare && bonesCare && energyCare && gemsCare;
+                return false;
             }
         }
     }
