@@ -35,7 +35,7 @@ namespace BetterStartingHands
                 bool bloodCare = card.BloodCost == 0 || card.BloodCost <= tier0sacrifice.Count;
 
                 bool bonesCare;
-                bool handCountsBones = false;
+                bool boonsCoverBones = false;
 
                 // True until the LatchPackUnlocked story event is completed, so bone boons count
                 // early in the story and always in Ascension.
@@ -44,13 +44,13 @@ namespace BetterStartingHands
                 {
                     // A BoneDigger boon alone is enough; otherwise the number of BoneLord boons
                     // must reach BonesCost, e.g. two BoneLord boons cover a cost of 2.
-                    handCountsBones = Singleton<BoonsHandler>.Instance.HasBoonOfType(BoonData.Type.BoneDigger) || RunState.Run.playerDeck.Boons.FindAll(x => x.type == BoonData.Type.BoneLord).Count >= card.BonesCost;
+                    boonsCoverBones = Singleton<BoonsHandler>.Instance.HasBoonOfType(BoonData.Type.BoneDigger) || RunState.Run.playerDeck.Boons.FindAll(x => x.type == BoonData.Type.BoneLord).Count >= card.BonesCost;
                 }
 
                 if (card.BonesCost != 0)
                 {
                     // Each tier-0 card with HoarderTwo counts as one bone.
-                    bonesCare = hand.FindAll(x => x.CostTier == 0 && x.HasAbility(Ability.HoarderTwo)).Count >= card.BonesCost || handCountsBones;
+                    bonesCare = hand.FindAll(x => x.CostTier == 0 && x.HasAbility(Ability.HoarderTwo)).Count >= card.BonesCost || boonsCoverBones;
                 }
                 else
                     bonesCare = true;
